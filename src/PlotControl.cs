@@ -1,7 +1,6 @@
 // File: PlotControl.cs
 // Purpose: Control that plots points with a set of pens on a pair of ticked axes.
 
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

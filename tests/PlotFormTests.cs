@@ -51,13 +51,13 @@ public class PlotFormTests : IDisposable
 	// What the plot control paints; its origin is at (65, height - 41), 28 pixels a tick.
 	Bitmap Plot( )
 	{
-		return ( Bitmap )form.Invoke( ( Func<Bitmap> )( ( ) =>
+		return On( ( ) =>
 		{
 			Control c = Get<Control>( "PlotControlXY" );
 			Bitmap b = new Bitmap( c.Width, c.Height );
 			c.DrawToBitmap( b, new Rectangle( 0, 0, c.Width, c.Height ) );
 			return b;
-		} ) );
+		} );
 	}
 
 	static bool Near( Bitmap b, int x, int y, Color c )
