@@ -189,6 +189,9 @@ public class PlotFormTests : IDisposable
 		Assert.NotNull( about );
 		Assert.Contains( about.Controls.OfType<Control>( ), c => c.Text == Global.title );
 		about.Invoke( ( Action )about.Controls.OfType<Button>( ).Single( ).PerformClick );
+		// Mono ends the dialog's loop a little after the click.
+		for( int i = 0; i < 100 && about.Visible; i++ )
+			Thread.Sleep( 50 );
 
 		Click( "buttonSinVsCos" );
 		Assert.False( about.Visible );
