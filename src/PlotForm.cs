@@ -540,7 +540,8 @@ namespace MyNamespace
 
 				// Tick spacing in degrees is the span scaled by 28/925, rounded up to a whole
 				// number. For 0 to 660 that gives 660*28/925 ≈ 19.98, so 20 degrees per tick.
-				PlotControlXY.XTickValue = ( float )System.Math.Ceiling( ( stopX - startX )*28 / 925 );
+				// It is worked out in double, where a span as small as 1E-45 still gives 1.
+				PlotControlXY.XTickValue = ( float )System.Math.Ceiling( ( stopX - startX )*28.0 / 925 );
 				PlotControlXY.YTickValue = 1.0f/10.0f;
 				PlotControlXY.XOrigin = startX;
 				PlotControlXY.YOrigin = -1.0f;
@@ -550,17 +551,17 @@ namespace MyNamespace
 				PlotControlXY.m_bConnectPoints = true;
 				// The step between samples is three quarters of a tick divided by 28. With
 				// 20-degree ticks d ≈ 0.536 degrees, which gives about 1232 points per curve over
-				// 0 to 660.
+				// 0 to 660. x counts in double, as a float start of 1E+08 would not grow by d.
 				float d =  0.75f * PlotControlXY.XTickValue/28.0f;
-				for( float x = startX; x < stopX; x += d )
-					PlotControlXY.AddPoint( x, ( float )System.Math.Sin( x/dPR ) );
+				for( double x = startX; x < stopX; x += d )
+					PlotControlXY.AddPoint( ( float )x, ( float )System.Math.Sin( x/dPR ) );
 				// The loop stops short of stopX, so the end point is added explicitly to make the
 				// curve reach the right edge.
 				PlotControlXY.AddPoint( stopX, ( float )System.Math.Sin( stopX/dPR ) );
 
 				PlotControlXY.AddPen( 1, Color.Green, 2.0f );
-				for( float x = startX; x < stopX; x += d )
-					PlotControlXY.AddPoint( x, ( float )System.Math.Cos( x/dPR ) );
+				for( double x = startX; x < stopX; x += d )
+					PlotControlXY.AddPoint( ( float )x, ( float )System.Math.Cos( x/dPR ) );
 				PlotControlXY.AddPoint( stopX, ( float )System.Math.Cos( stopX/dPR ) );
 
 				// The thin blue pen draws the zero line across the same range.

@@ -22,6 +22,7 @@ public class PlotFormTests : IDisposable
 		typeof( PlotForm ).GetField( "objPlotForm", Any ).SetValue( null, null );
 		program = new Thread( ( ) => typeof( PlotForm ).GetMethod( "Main", Any ).Invoke( null, null ) );
 		program.SetApartmentState( ApartmentState.STA );
+		program.IsBackground = true;
 		program.Start( );
 		for( int i = 0; i < 200 && ( form == null || !form.IsHandleCreated || !form.Visible ); i++ )
 		{
@@ -119,6 +120,16 @@ public class PlotFormTests : IDisposable
 		// From -45 at 11 degrees a tick, 30 degrees lies 75 * 28 / 11 pixels right; no longer at 42.
 		Assert.True( Near( b, 65 + 75*28/11, y0 - 420, Color.Red ) );
 		Assert.False( Near( b, 107, y0 - 420, Color.Red ) );
+
+		// A large start, or a tiny span, still plots and returns.
+		foreach( string[] r in new string[][] { new string[] { "100000000", "100000010" }, new string[] { "0", "1e-45" } } )
+		{
+			Type( "textBoxStopX", r[ 1 ] );
+			Click( "buttonStopX" );
+			Type( "textBoxStartX", r[ 0 ] );
+			Click( "buttonStartX" );
+			Assert.True( form.BeginInvoke( ( Action )Get<Button>( "buttonSinCos" ).PerformClick ).AsyncWaitHandle.WaitOne( 5000 ), r[ 1 ] );
+		}
 	}
 
 	[Fact]
@@ -203,7 +214,7 @@ public class PlotFormTests : IDisposable
 	{
 		if( program != null && program.IsAlive )
 		{
-			Do( ( ) => form.Close( ) );
+			form.BeginInvoke( ( Action )form.Close );
 			Ended( );
 		}
 	}
