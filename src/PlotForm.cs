@@ -23,7 +23,7 @@ namespace MyNamespace
 		/// </summary>
 		private static float    pi = 4.0f * ( float )System.Math.Atan( 1.0 );
 		private static float    pi2 = 2.0f * pi;
-		private static float    dPR = 180.0f/pi;
+		private static float    degreesPerRadian = 180.0f/pi;
 		private static float    large = float.MaxValue; // 32-bit floats
 		private 	   float    startX;
 		private 	   float    stopX;
@@ -554,15 +554,15 @@ namespace MyNamespace
 				// 0 to 660. x counts in double, as a float start of 1E+08 would not grow by d.
 				float d =  0.75f * PlotControlXY.XTickValue/28.0f;
 				for( double x = startX; x < stopX; x += d )
-					PlotControlXY.AddPoint( ( float )x, ( float )System.Math.Sin( x/dPR ) );
+					PlotControlXY.AddPoint( ( float )x, ( float )System.Math.Sin( x/degreesPerRadian ) );
 				// The loop stops short of stopX, so the end point is added explicitly to make the
 				// curve reach the right edge.
-				PlotControlXY.AddPoint( stopX, ( float )System.Math.Sin( stopX/dPR ) );
+				PlotControlXY.AddPoint( stopX, ( float )System.Math.Sin( stopX/degreesPerRadian ) );
 
 				PlotControlXY.AddPen( 1, Color.Green, 2.0f );
 				for( double x = startX; x < stopX; x += d )
-					PlotControlXY.AddPoint( ( float )x, ( float )System.Math.Cos( x/dPR ) );
-				PlotControlXY.AddPoint( stopX, ( float )System.Math.Cos( stopX/dPR ) );
+					PlotControlXY.AddPoint( ( float )x, ( float )System.Math.Cos( x/degreesPerRadian ) );
+				PlotControlXY.AddPoint( stopX, ( float )System.Math.Cos( stopX/degreesPerRadian ) );
 
 				// The thin blue pen draws the zero line across the same range.
 				PlotControlXY.AddPen( 2, Color.Blue, 1.0f );
