@@ -245,7 +245,6 @@ namespace MyNamespace
 		{
 			new Global( ); // make sure that globals are initialized
 			screen = Screen.PrimaryScreen;
-			Size size = new Size( screen.Bounds.Width, screen.Bounds.Height );
 			objPlotForm = new PlotForm( );
 			// The first plot is built before the message loop starts, so it is present at the
 			// first paint.
@@ -305,7 +304,7 @@ namespace MyNamespace
 				string st = textBoxStartX.Text;
 
 				// Disable the Change It button if the beginning is not a valid floating number.
-				buttonStartX.Enabled = IsFloat( @st );
+				buttonStartX.Enabled = IsFloat( st );
 
 				// Do not permit a nonsense ending.
 				int last = st.Length;
@@ -381,7 +380,7 @@ namespace MyNamespace
 				string st = textBoxStopX.Text;
 
 				// Disable the Change It button if the beginning is not a valid floating number.
-				buttonStopX.Enabled = IsFloat( @st );
+				buttonStopX.Enabled = IsFloat( st );
 
 				// Do not permit a nonsense ending.
 				int last = st.Length;
@@ -482,7 +481,7 @@ namespace MyNamespace
 			catch( Exception x )
 			{
 				// A failure in the about box is written to the console and not shown to the user.
-				Console.WriteLine( x.Message.ToString( ) );
+				Console.WriteLine( x.Message );
 			}
 		}
 
